@@ -56,6 +56,23 @@ namespace SelectionUI.Tests
             return Find<T>(View, name);
         }
 
+        /// <summary>
+        /// The items tree as "group: item item; group: item".
+        /// </summary>
+        public string Items
+        {
+            get
+            {
+                return string.Join("; ", Find<TreeView>("selectionTreeList").Nodes.Cast<TreeNode>()
+                    .Select(group => group.Text + ":" + string.Concat(group.Nodes.Cast<TreeNode>().Select(item => " " + item.Text))));
+            }
+        }
+
+        public string[] Listed
+        {
+            get { return Find<TreeView>("listTreeView").Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray(); }
+        }
+
         public void Click(string button)
         {
             Find<Button>(button).PerformClick();
