@@ -182,6 +182,9 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
                     _candidateDs[_candidateTables[tabControl.SelectedIndex]].Remove(selected);
                 }
 
+                // The lists changed under the list boxes' CurrencyManagers, which under Mono throw on
+                // the next selection change or rebinding; a new BindingContext gives fresh ones.
+                listBoxAll.BindingContext = listBoxSelected.BindingContext = new BindingContext();
                 // The highlight is cleared before rebinding, so no item in the rebuilt list starts
                 // out highlighted.
                 listBoxAll.SelectedItems.Clear();
@@ -209,6 +212,7 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
                     _candidateDs[_candidateTables[tabControl.SelectedIndex]].Remove(one);
                 }
 
+                listBoxAll.BindingContext = listBoxSelected.BindingContext = new BindingContext();
                 // Unbinding then rebinding makes both list boxes show the changed lists.
                 listBoxAll.DataSource = null;
                 listBoxSelected.DataSource = null;
@@ -231,6 +235,7 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
                     _selectedDs[_candidateTables[tabControl.SelectedIndex]].Remove(selected);
                 }
 
+                listBoxAll.BindingContext = listBoxSelected.BindingContext = new BindingContext();
                 listBoxSelected.SelectedItems.Clear();
 
                 listBoxAll.DataSource = null;
@@ -252,6 +257,7 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
                 _selectedDs[_candidateTables[tabControl.SelectedIndex]].Remove(one);
             }
 
+            listBoxAll.BindingContext = listBoxSelected.BindingContext = new BindingContext();
             // Unbinding then rebinding makes both list boxes show the changed lists.
             listBoxAll.DataSource = null;
             listBoxSelected.DataSource = null;
@@ -281,6 +287,7 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
                     _candidateDs[_candidateTables[tabControl.SelectedIndex]].Remove(selected);
                 }
 
+                listBoxAll.BindingContext = listBoxSelected.BindingContext = new BindingContext();
                 listBoxAll.SelectedItems.Clear();
 
                 listBoxAll.DataSource = null;
@@ -304,6 +311,7 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
                     _selectedDs[_candidateTables[tabControl.SelectedIndex]].Remove(selected);
                 }
 
+                listBoxAll.BindingContext = listBoxSelected.BindingContext = new BindingContext();
                 listBoxSelected.SelectedItems.Clear();
 
                 listBoxAll.DataSource = null;
