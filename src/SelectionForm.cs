@@ -442,7 +442,7 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
                 }
             }
 
-            if (MessageBox.Show(string.Format(Properties.Resources.DeleteConfirmItemsPattern, numberOfFeatures, listTreeView.SelectedNode.Text), "", MessageBoxButtons.YesNo) == DialogResult.No)
+            if (MessageBox.Show(string.Format(Properties.Resources.DeleteConfirmItemsPattern, listTreeView.SelectedNode.Text, numberOfFeatures), "", MessageBoxButtons.YesNo) == DialogResult.No)
                 return;
 
             // The wait cursor is shown only around the presenter call, which may take a while.

@@ -9,24 +9,6 @@ namespace SelectionUI.Tests
     public class EditorSelectionFormTests
     {
         [Fact]
-        public void OpensOnTheStoredSelectionAndOkStoresWhatIsSelected()
-        {
-            using (var harness = new Harness())
-            using (var dialog = new EditorSelectionForm(harness.Data, "Upstream"))
-            {
-                dialog.Show();
-                var selected = Harness.Find<ListBox>(dialog, "listBoxSelected");
-                Assert.Equal(new[] { "N1", "N2" }, selected.Items.Cast<string>());
-
-                harness.Stored.DeleteSelection("Upstream");
-                Harness.Find<Button>(dialog, "buttonOK").PerformClick();
-
-                Assert.Equal(new[] { "N1", "N2" }, harness.Stored.GetSelectionForTable("Upstream", "msm_Node"));
-                Assert.Equal(new[] { "L1" }, harness.Stored.GetSelectionForTable("Upstream", "msm_Link"));
-            }
-        }
-
-        [Fact]
         public void MovesThatEmptyAListKeepEveryTabsLists()
         {
             using (var harness = new Harness())

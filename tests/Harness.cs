@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CABDevExpress.Workspaces;
@@ -7,7 +8,9 @@ using LANNOLOR.Amelia.DataModule.Interface.Services;
 using LANNOLOR.Amelia.MapView;
 using LANNOLOR.Amelia.MapView.Interface.Services;
 using LANNOLOR.Amelia.Tools.SelectionUI;
+using LANNOLOR.Amelia.Infrastructure.Interface;
 using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.EventBroker;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -105,9 +108,65 @@ namespace SelectionUI.Tests
             }
         }
 
+        /// <summary>
+        /// A model file with the sample's elements and one stored item (msm_Node N1) for each
+        /// named selection.
+        /// </summary>
+        public static string Model(params string[] selections)
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<Model><msm_Node><MUID>N1</MUID></msm_Node>" + string.Concat(selections.Select(selection =>
+                "<m_Selection><SelectionID>" + selection + "</SelectionID><TableName>msm_Node</TableName><MUID>N1</MUID></m_Selection>")) + "</Model>");
+            return file;
+        }
+
+        /// <summary>
+        /// Calls a control's protected On... method, as the event it raises would.
+        /// </summary>
+        public static void Raise(Control control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        /// <summary>
+        /// The text of a message box, under Mono.
+        /// </summary>
+        public static string MessageText(Form messageBox)
+        {
+            return (string)messageBox.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(messageBox);
+        }
+
+        /// <summary>
+        /// Answers the message box that the action opens and returns its text.
+        /// </summary>
+        public static string AnswerMessage(DialogResult answer, Action opensMessage)
+        {
+            string text = null;
+            Answer(dialog =>
+            {
+                text = MessageText(dialog);
+                dialog.DialogResult = answer;
+            }, opensMessage);
+            return text;
+        }
+
         public void Dispose()
         {
             Map.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Counts the UpdateSelection topic's firings.
+    /// </summary>
+    public class UpdateListener
+    {
+        public int Count { get; private set; }
+
+        [EventSubscription("UpdateSelection", ThreadOption.UserInterface)]
+        public void OnUpdateSelection(object sender, EventArgs<IMUTable> e)
+        {
+            Count++;
         }
     }
 }
