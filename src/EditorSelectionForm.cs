@@ -189,9 +189,9 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
                 // out highlighted.
                 listBoxAll.SelectedItems.Clear();
 
-                // Clearing DataSource before binding the same list again makes the list box redraw
-                // from the changed list. A List<string> raises no change events, and giving
-                // DataSource the same list again would not refresh it.
+                // Clearing DataSource before binding the same list again, in the new BindingContext,
+                // makes the list box redraw from the changed list. A List<string> raises no change
+                // events, and giving DataSource the same list again would not refresh it.
                 listBoxAll.DataSource = null;
                 listBoxSelected.DataSource = null;
 
