@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -19,12 +20,17 @@ namespace SelectionUI.Tests
 {
     /// <summary>
     /// The module as the shell joins it: a root work item with the data and map stand-ins as
-    /// services, the dock manager workspace, and Module.Load on the sample model.
+    /// services, the dock manager workspace, and Module.Load on a temporary copy of the sample
+    /// model, or on the given model XML.
     /// </summary>
     internal sealed class Harness : IDisposable
     {
-        public Harness(string modelFile = "model.xml")
+        private readonly List<string> _files = new List<string>();
+
+        public Harness(string modelXml = null)
         {
+            string modelFile = TempFile(".xml");
+            File.WriteAllText(modelFile, modelXml ?? File.ReadAllText("model.xml"));
             Data = new DataTableContainer(modelFile);
             Map = new MapWindow(Data);
             WorkItem = new WorkItem();
@@ -109,14 +115,22 @@ namespace SelectionUI.Tests
         }
 
         /// <summary>
-        /// A model file with the sample's elements and one stored item (msm_Node N1) for each
+        /// The XML of a model with one element (msm_Node N1) and one stored item of it for each
         /// named selection.
         /// </summary>
         public static string Model(params string[] selections)
         {
-            string file = Path.GetTempFileName();
-            File.WriteAllText(file, "<Model><msm_Node><MUID>N1</MUID></msm_Node>" + string.Concat(selections.Select(selection =>
-                "<m_Selection><SelectionID>" + selection + "</SelectionID><TableName>msm_Node</TableName><MUID>N1</MUID></m_Selection>")) + "</Model>");
+            return "<Model><msm_Node><MUID>N1</MUID></msm_Node>" + string.Concat(selections.Select(selection =>
+                "<m_Selection><SelectionID>" + selection + "</SelectionID><TableName>msm_Node</TableName><MUID>N1</MUID></m_Selection>")) + "</Model>";
+        }
+
+        /// <summary>
+        /// A new temporary file name with that extension; the file is deleted with the harness.
+        /// </summary>
+        public string TempFile(string extension)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
+            _files.Add(file);
             return file;
         }
 
@@ -153,6 +167,7 @@ namespace SelectionUI.Tests
         public void Dispose()
         {
             Map.Dispose();
+            _files.ForEach(File.Delete);
         }
     }
 

@@ -272,10 +272,10 @@ namespace SelectionUI.Tests
         [Fact]
         public void ImportReplacesTheStoredItemsWithTheFilesItems()
         {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".sel");
-            File.WriteAllLines(file, new[] { "msm_Weir;W1", "msm_Valve;V2" });
             using (var harness = new Harness())
             {
+                string file = harness.TempFile(".sel");
+                File.WriteAllLines(file, new[] { "msm_Weir;W1", "msm_Valve;V2" });
                 AnswerFileDialog(file, () => harness.Click("buttonImport"));
 
                 Assert.Equal(new[] { "msm_Valve V2", "msm_Weir W1" }, Stored(harness, "Pumping"));
@@ -342,6 +342,8 @@ namespace SelectionUI.Tests
         {
             using (var harness = new Harness())
             {
+                harness.Map.SetSelectionMuids(new Dictionary<string, List<string>> { { "msm_Node", new List<string> { "N4" } } });
+                harness.Click("buttonUpdate");
                 harness.Stored.SaveSelection("Extra", "msm_Weir", new List<string> { "W2" });
                 Fire(harness, "MapInitialized", new EventArgs<InvokeReason>(InvokeReason.ProjectOpened));
                 Assert.Equal(new[] { "Extra", "Pumping", "Upstream" }, harness.Listed);
@@ -350,9 +352,12 @@ namespace SelectionUI.Tests
                 Assert.Empty(harness.Listed);
                 Assert.Equal("", harness.Items);
 
+                harness.Data.Reload();
                 Fire(harness, "DbTableSynchronizing", new DbCmdEventArgs());
                 Assert.Equal(new[] { "Extra", "Pumping", "Upstream" }, harness.Listed);
                 Assert.Equal("msm_Weir: W2", harness.Items);
+                SelectListed(harness, "Pumping");
+                Assert.Equal("msm_Node: N4", harness.Items);
             }
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for the host application's data module, which keeps the model in a database: here the
-// model's tables live in a System.Data.DataSet read from a model file (DataSet XML). Each element
-// table has a MUID column; m_Selection has the columns SelectionID, TableName and MUID.
+// model's tables live in a System.Data.DataSet read from a model file (DataSet XML) and written back
+// to it on each commit. Each element table has a MUID column; m_Selection has the columns
+// SelectionID, TableName and MUID.
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -63,12 +64,16 @@ namespace LANNOLOR.Amelia.DataModule
         }
 
         /// <summary>
-        /// Accepts the pending changes unless a transaction is open.
+        /// Accepts the pending changes and writes them back to the model file, unless a
+        /// transaction is open.
         /// </summary>
         private void Commit()
         {
             if (_transactionDepth == 0)
+            {
                 _dataSet.AcceptChanges();
+                _dataSet.WriteXml(_fileName);
+            }
         }
 
         /// <summary>
