@@ -149,6 +149,7 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
         /// <param name="e">EventArgs</param>
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             // The presenter is told the view is ready before the selection list is read from it.
             _presenter.OnViewReady();
 
@@ -434,6 +435,9 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
                 }
                 else
                 { // no children - only feature
+                    // A leaf whose group is also selected is already collected with the group.
+                    if (selectionTreeList.Selection.Contains(node.ParentNode))
+                        continue;
                     string type = node.ParentNode[0].ToString();
                     if (!selectionFeatureDictionary.ContainsKey(type))
                         selectionFeatureDictionary[type] = new List<string>();

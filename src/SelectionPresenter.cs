@@ -187,11 +187,19 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
             {
                 _dataTables.BeginTransaction();
                 // The old content is removed first so the import replaces the selection instead of
-                // merging into it; the transaction keeps delete and import together.
-                DeleteSelection(selectionID);
-                ((IMSSelectionTable)_dataTables["m_Selection"]).ImportSelection(ofd.FileName, selectionID);
-                _dataTables.EndTransaction();
+                // merging into it; the transaction keeps delete and import together, and is ended
+                // even when the import fails.
+                try
+                {
+                    DeleteSelection(selectionID);
+                    ((IMSSelectionTable)_dataTables["m_Selection"]).ImportSelection(ofd.FileName, selectionID);
+                }
+                finally
+                {
+                    _dataTables.EndTransaction();
+                }
             }
+            ofd.Dispose();
             WorkItem.EventTopics["UpdateSelection"].Fire(this, new EventArgs<IMUTable>((IMUTable)_dataTables["m_Selection"]), null, PublicationScope.Global);
             return ((IMSSelectionTable)_dataTables["m_Selection"]).GetTablesInSelection(selectionID).Count > 0;
         }

@@ -275,11 +275,15 @@ namespace SelectionUI.Tests
             using (var harness = new Harness())
             {
                 string file = harness.TempFile(".sel");
+                File.WriteAllLines(file, new[] { "msm_Weir W1" });
+                Assert.Throws<IndexOutOfRangeException>(() => AnswerFileDialog(file, () => harness.Click("buttonImport")));
                 File.WriteAllLines(file, new[] { "msm_Weir;W1", "msm_Valve;V2" });
                 AnswerFileDialog(file, () => harness.Click("buttonImport"));
 
-                Assert.Equal(new[] { "msm_Valve V2", "msm_Weir W1" }, Stored(harness, "Pumping"));
                 Assert.Equal("msm_Valve: V2; msm_Weir: W1", harness.Items);
+                // The failed import ended its transaction, so this one is written to the model file.
+                harness.Data.Reload();
+                Assert.Equal(new[] { "msm_Valve V2", "msm_Weir W1" }, Stored(harness, "Pumping"));
             }
         }
 
