@@ -7,6 +7,7 @@ using Microsoft.Practices.ObjectBuilder;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraEditors;
+using LANNOLOR.Amelia.DataModule.Interface.Services;
 using LANNOLOR.Amelia.Infrastructure.Interface;
 
 namespace LANNOLOR.Amelia.Tools.SelectionUI
@@ -488,8 +489,7 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
                     // After a successful edit, a global UpdateSelection event is fired with the
                     // m_Selection table so the map view can refresh.
                     _presenter.WorkItem.EventTopics["UpdateSelection"].Fire(this,
-                        new Infrastructure.Interface.EventArgs<DataModule.Interface.Services.IMUTable>(
-                            (DataModule.Interface.Services.IMSSelectionTable)_presenter.DataTables["m_Selection"]),
+                        new EventArgs<IMUTable>(_presenter.DataTables["m_Selection"]),
                         null, PublicationScope.Global); // call map view
                 }
             }

@@ -165,7 +165,7 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
                 containsItems |= selectedMuids.Count > 0;
             }
             // Fired once after all tables are written, so listeners see the complete selection.
-            WorkItem.EventTopics["UpdateSelection"].Fire(this, new EventArgs<IMUTable>((IMUTable)_dataTables["m_Selection"]), null, PublicationScope.Global);
+            WorkItem.EventTopics["UpdateSelection"].Fire(this, new EventArgs<IMUTable>(_dataTables["m_Selection"]), null, PublicationScope.Global);
             return containsItems;
         }
 
@@ -200,7 +200,7 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
                 }
             }
             ofd.Dispose();
-            WorkItem.EventTopics["UpdateSelection"].Fire(this, new EventArgs<IMUTable>((IMUTable)_dataTables["m_Selection"]), null, PublicationScope.Global);
+            WorkItem.EventTopics["UpdateSelection"].Fire(this, new EventArgs<IMUTable>(_dataTables["m_Selection"]), null, PublicationScope.Global);
             return ((IMSSelectionTable)_dataTables["m_Selection"]).GetTablesInSelection(selectionID).Count > 0;
         }
 
@@ -248,7 +248,7 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
         public void DeleteSelection(string selectionID)
         {
             ((IMSSelectionTable)_dataTables["m_Selection"]).DeleteSelection(selectionID);
-            WorkItem.EventTopics["UpdateSelection"].Fire(this, new EventArgs<IMUTable>((IMUTable)_dataTables["m_Selection"]), null, PublicationScope.Global);
+            WorkItem.EventTopics["UpdateSelection"].Fire(this, new EventArgs<IMUTable>(_dataTables["m_Selection"]), null, PublicationScope.Global);
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
         /// <param name="candidates"></param>
         public void DeleteSelectionItem(string selectionID, Dictionary<string, List<string>> candidates)
         {
-            IMSSelectionTable selectionTable = ((IMSSelectionTable)_dataTables["m_Selection"]);
+            IMSSelectionTable selectionTable = (IMSSelectionTable)_dataTables["m_Selection"];
 
             // Each item is deleted on its own, and the event fires once after all deletes; an
             // empty dictionary only fires the event.
@@ -270,13 +270,13 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
                 }
             }
 
-            WorkItem.EventTopics["UpdateSelection"].Fire(this, new EventArgs<IMUTable>((IMUTable)_dataTables["m_Selection"]), null, PublicationScope.Global);
+            WorkItem.EventTopics["UpdateSelection"].Fire(this, new EventArgs<IMUTable>(_dataTables["m_Selection"]), null, PublicationScope.Global);
         }
 
         public void RenameSelection(string oldName, string newName)
         {
             ((IMSSelectionTable)_dataTables["m_Selection"]).RenameSelection(oldName, newName);
-            WorkItem.EventTopics["UpdateSelection"].Fire(this, new EventArgs<IMUTable>((IMUTable)_dataTables["m_Selection"]), null, PublicationScope.Global);
+            WorkItem.EventTopics["UpdateSelection"].Fire(this, new EventArgs<IMUTable>(_dataTables["m_Selection"]), null, PublicationScope.Global);
         }
 
 
@@ -284,7 +284,7 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
         /// Returns a collection of selectionID
         /// </summary>
         /// <returns></returns>
-        public System.Collections.Generic.List<string> GetSelectionList()
+        public List<string> GetSelectionList()
         {
             return ((IMSSelectionTable)_dataTables["m_Selection"]).GetSelectionList();
         }
