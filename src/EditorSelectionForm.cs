@@ -87,10 +87,10 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
             _candidateDs = new Dictionary<string, List<string>>();
             _selectedDs = new Dictionary<string, List<string>>();
 
-            foreach (var tableNameStr in _candidateTables)
+            foreach (var tableName in _candidateTables)
             {
-                _candidateDs.Add(tableNameStr, dataProvider[tableNameStr].GetMUIDs());
-                _selectedDs.Add(tableNameStr, new List<string>());
+                _candidateDs.Add(tableName, dataProvider[tableName].GetMUIDs());
+                _selectedDs.Add(tableName, new List<string>());
             }
 
             LoadExistSelection();
@@ -100,14 +100,12 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
         {
             // If the container gives no IMSSelectionTable under "m_Selection", every table starts
             // with nothing selected.
-            var selectionlist = _dataTables["m_Selection"] as IMSSelectionTable;
-            if (selectionlist == null) return;
-
-            List<string> selected;
+            var selectionTable = _dataTables["m_Selection"] as IMSSelectionTable;
+            if (selectionTable == null) return;
 
             foreach (var tableName in _candidateTables)
             {
-                selected = selectionlist.GetSelectionForTable(_selectionId, tableName);
+                List<string> selected = selectionTable.GetSelectionForTable(_selectionId, tableName);
 
                 // A stored ID is moved into the selected list even when Remove finds no matching
                 // candidate, so stored IDs stay selected without a match among the current MUIDs.
@@ -123,19 +121,18 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
         {
             // If "m_Selection" is not an IMSSelectionTable, nothing is saved. The dialog still
             // closes with OK, because buttonOK sets DialogResult.
-            var selectionlist = _dataTables["m_Selection"] as IMSSelectionTable;
-            if (selectionlist == null) return;
+            var selectionTable = _dataTables["m_Selection"] as IMSSelectionTable;
+            if (selectionTable == null) return;
 
             // The stored selection is replaced as a whole. Every table is cleared first, so IDs
             // moved back to the available list are dropped from storage.
-            selectionlist.DeleteSelection(_selectionId);
+            selectionTable.DeleteSelection(_selectionId);
 
             // Tables with zero selected IDs get no SaveSelection call, so an empty type leaves no
             // entry.
-            var nonemptyselectedds = _selectedDs.Where(selected => selected.Value.Count > 0);
-            foreach (var selected in nonemptyselectedds)
+            foreach (var selected in _selectedDs.Where(selected => selected.Value.Count > 0))
             {
-                selectionlist.SaveSelection(_selectionId, selected.Key, selected.Value);
+                selectionTable.SaveSelection(_selectionId, selected.Key, selected.Value);
             }
         }
 
@@ -205,21 +202,19 @@ namespace LANNOLOR.Amelia.Tools.SelectionUI
         /// </summary>
         private void buttonAll_Click(object sender, EventArgs e)
         {
+            foreach (string one in listBoxAll.Items)
             {
-                foreach (string one in listBoxAll.Items)
-                {
-                    _selectedDs[_candidateTables[tabControl.SelectedIndex]].Add(one);
-                    _candidateDs[_candidateTables[tabControl.SelectedIndex]].Remove(one);
-                }
-
-                listBoxAll.BindingContext = listBoxSelected.BindingContext = new BindingContext();
-                // Unbinding then rebinding makes both list boxes show the changed lists.
-                listBoxAll.DataSource = null;
-                listBoxSelected.DataSource = null;
-
-                listBoxAll.DataSource = _candidateDs[_candidateTables[tabControl.SelectedIndex]];
-                listBoxSelected.DataSource = _selectedDs[_candidateTables[tabControl.SelectedIndex]];
+                _selectedDs[_candidateTables[tabControl.SelectedIndex]].Add(one);
+                _candidateDs[_candidateTables[tabControl.SelectedIndex]].Remove(one);
             }
+
+            listBoxAll.BindingContext = listBoxSelected.BindingContext = new BindingContext();
+            // Unbinding then rebinding makes both list boxes show the changed lists.
+            listBoxAll.DataSource = null;
+            listBoxSelected.DataSource = null;
+
+            listBoxAll.DataSource = _candidateDs[_candidateTables[tabControl.SelectedIndex]];
+            listBoxSelected.DataSource = _selectedDs[_candidateTables[tabControl.SelectedIndex]];
         }
 
         /// <summary>
