@@ -15,7 +15,7 @@ using Xunit;
 namespace SelectionUI.Tests
 {
     /// <summary>
-    /// The jobs of the selection manager, through the module as Module.Load joins it, on the sample
+    /// What the selection manager does, through the module as Module.Load joins it, on the sample
     /// model: "Pumping" holds msm_Node N3 and msm_Pump P1, "Upstream" msm_Node N1, N2 and msm_Link L1.
     /// </summary>
     public class SelectionFormTests
